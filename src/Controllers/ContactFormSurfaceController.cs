@@ -18,8 +18,8 @@ namespace Rensaren.Website.Controllers
         [HttpPost]
         public ActionResult HandleFormSubmit(ContactFormViewModel model)
         {
-            // Any exception from building or sending the mail is caught here, so the visitor
-            // reaches the success redirect whether or not the mail went out.
+            // Any exception from building or sending the mail is caught here and logged, and the
+            // form is shown again with an error instead of the success redirect.
             try
             {
                 if (!ModelState.IsValid)
@@ -45,12 +45,18 @@ namespace Rensaren.Website.Controllers
 
                 // The parameterless client reads its host and credentials from the mailSettings
                 // section of the application config.
-                var smtp = new System.Net.Mail.SmtpClient();
-                smtp.Send(message);
+                using (message)
+                using (var smtp = new System.Net.Mail.SmtpClient())
+                {
+                    smtp.Send(message);
+                }
             }
             catch (Exception ex)
             {
                 var iex = ex.InnerException != null ? ex.InnerException.ToString() : ex.ToString();
+                System.Diagnostics.Trace.TraceError(iex);
+                ModelState.AddModelError("", "Your message could not be sent. Please try again later.");
+                return CurrentUmbracoPage();
             }
             // Add some success feedback
             TempData["success"] = true;
