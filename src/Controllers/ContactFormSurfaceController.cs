@@ -36,7 +36,7 @@ namespace Rensaren.Website.Controllers
                 message.IsBodyHtml = true;
                 // Every visitor value is HTML-encoded because the body is sent as HTML, and a
                 // missing phone number leaves the field empty.
-                message.Body = String.Format("<html><head></head><body>") +
+                message.Body = "<html><head></head><body>" +
                     String.Format("A new message from <b>{0}</b><br/>", HttpUtility.HtmlEncode(model.Name)) +
                     String.Format("Contact email: {0}<br/>", HttpUtility.HtmlEncode(model.Email)) +
                     String.Format("Phone number: {0}<br/>", HttpUtility.HtmlEncode(model.PhoneNumber)) +
